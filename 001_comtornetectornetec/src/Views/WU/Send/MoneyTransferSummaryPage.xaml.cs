@@ -1,0 +1,18 @@
+using Syncfusion.XForms.Buttons;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace com.tornetec.tornetec.Views.WU.Send
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class MoneyTransferSummaryPage : ContentPage
+    {
+        public MoneyTransferSummaryPage()
+        {
+            // Runs before InitializeComponent so the layout's named font sizes ignore
+            // accessibility scaling; the setting applies app-wide, not just here.
+            Xamarin.Forms.PlatformConfiguration.iOSSpecific.Application.SetEnableAccessibilityScalingForNamedFontSizes(Xamarin.Forms.Application.Current.On<Xamarin.Forms.PlatformConfiguration.iOS>(), false);
+            InitializeComponent();
+        }
+    }
+}
