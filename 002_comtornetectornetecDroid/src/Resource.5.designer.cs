@@ -3,7 +3,6 @@
 namespace com.tornetec.tornetec.Droid {
     
     
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
     public partial class Resource {
         /// <summary>
         ///  The accessible R.Drawable class.

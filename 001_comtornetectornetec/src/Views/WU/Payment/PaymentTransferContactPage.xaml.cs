@@ -22,13 +22,18 @@ namespace com.tornetec.tornetec.Views.WU.Payment
         private SfButton btnCancelPayment;
         private SfButton btnNextPayment;
 
+        public PaymentTransferContactPage()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// comboBox must be created before both tap recognizers, since it is passed as their
         /// CommandParameter.
         /// </summary>
         private void InitializeComponent()
         {
-            SetBinding(TitleProperty, "Title");
+            this.SetBinding(TitleProperty, "Title");
             SetValue(ViewModelLocator.AutowireViewModelProperty, true);
             ControlTemplate = GetResource<ControlTemplate>("MyControlTemplate");
             Visual = VisualMarker.Default;

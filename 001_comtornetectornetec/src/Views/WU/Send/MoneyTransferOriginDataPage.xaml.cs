@@ -15,11 +15,32 @@ namespace com.tornetec.tornetec.Views.WU.Send {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     [XamlFilePath("Views/WU/Send/MoneyTransferOriginDataPage.xaml")]
     public partial class MoneyTransferOriginDataPage : ContentPage {
+        private SfCheckBox HasRuc;
+        private SfTextInputLayout cusHasRuc;
+        private Entry EntryCustomerMobile;
+        private Image ImageHelpNationalityPostalCode;
+        private Entry EntryNationalityPostalCode;
+        private SfComboBox estadoDes;
+        private SfButton btnCancel;
+        private SfButton btnNext;
+
+        public MoneyTransferOriginDataPage() {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// A customer without RUC sends none, so unchecking empties the RUC entry.
+        /// </summary>
+        private void HasRuc_StateChanged(object sender, StateChangedEventArgs e) {
+            if (e.IsChecked == false)
+                ((Entry)cusHasRuc.InputView).Text = string.Empty;
+        }
+
         [GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void InitializeComponent() {
             Resources = new ResourceDictionary();
             Resources.Add("CurrencyConverter", new CurrencyConverter());
-            SetBinding(TitleProperty, "Title");
+            this.SetBinding(TitleProperty, "Title");
             SetValue(ViewModelLocator.AutowireViewModelProperty, true);
             ControlTemplate = GetResource<ControlTemplate>("MyControlTemplate");
             Visual = VisualMarker.Default;

@@ -7,6 +7,10 @@ namespace com.tornetec.tornetec.Views.WU.Send
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MoneyTransferSummaryPage : ContentPage
     {
+        /// <summary>
+        /// Parameterless so Prism's ViewModelLocator can create the page and autowire its view
+        /// model.
+        /// </summary>
         public MoneyTransferSummaryPage()
         {
             // Runs before InitializeComponent so the layout's named font sizes ignore

@@ -1,0 +1,6 @@
+namespace com.tornetec.tornetec.Core.Model.Authentication
+{
+    public class AuthenticationResquest
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.tornetec.tornetec.Core.Model.PointsAndPromotion
+{
+    public class AvailablePromotionPublicityResponse
+    {
+        public string Image { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace com.tornetec.tornetec.Core.Model.QualityService
+{
+    public class QualityServiceResquest
+    {
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Threading.Tasks;
+using com.tornetec.tornetec.Core.Services.General;
+using Prism.Mvvm;
+using Prism.Navigation;
+using Prism.Services;
+
+namespace com.tornetec.tornetec.ViewModels.Base
+{
+    public class BaseViewModel : BindableBase, INavigationAware
+    {
+        private string _title;
+        private bool _isBusy;
+
+        public BaseViewModel(IConnectionService connectionService, INavigationService navigationService,
+            IPageDialogService dialogService, IDialogServices dialogServices)
+        {
+            ConnectionService = connectionService;
+            NavigationService = navigationService;
+            DialogService = dialogService;
+            DialogServices = dialogServices;
+        }
+
+        protected IConnectionService ConnectionService { get; }
+        protected INavigationService NavigationService { get; }
+        protected IPageDialogService DialogService { get; }
+        protected IDialogServices DialogServices { get; }
+
+        public string Title
+        {
+            get => _title;
+            set => SetProperty(ref _title, value);
+        }
+
+        public bool IsBusy
+        {
+            get => _isBusy;
+            set
+            {
+                if (SetProperty(ref _isBusy, value))
+                    OnPropertyChanged(nameof(IsNotBusy));
+            }
+        }
+
+        public bool IsNotBusy => !IsBusy;
+
+        public virtual void OnNavigatedFrom(INavigationParameters parameters)
+        {
+        }
+
+        public virtual void OnNavigatedTo(INavigationParameters parameters)
+        {
+        }
+
+        /// <summary>
+        /// Runs work that calls the server with IsBusy on; a failure is shown in an alert.
+        /// </summary>
+        protected async Task RunBusyAsync(Func<Task> work)
+        {
+            IsBusy = true;
+            try
+            {
+                await work();
+            }
+            catch (Exception ex)
+            {
+                DialogServices.ShowAlert("Error", ex.Message, "ACEPTAR");
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }
+    }
+}
