@@ -1,4 +1,14 @@
+using com.tornetec.tornetec.Core;
+using com.tornetec.tornetec.Core.Repositories;
+using com.tornetec.tornetec.Core.Services.Apn;
+using com.tornetec.tornetec.Core.Services.Catalogs;
+using com.tornetec.tornetec.Core.Services.Customer;
 using com.tornetec.tornetec.Core.Services.General;
+using com.tornetec.tornetec.Core.Services.Menu;
+using com.tornetec.tornetec.Core.Services.Parameters;
+using com.tornetec.tornetec.Core.Services.WU;
+using com.tornetec.tornetec.Persistence;
+using com.tornetec.tornetec.Persistence.Repositories;
 using com.tornetec.tornetec.Views;
 using com.tornetec.tornetec.Views.MoreOptions;
 using com.tornetec.tornetec.Views.PointsAndPromotion;
@@ -27,12 +37,13 @@ namespace com.tornetec.tornetec
         protected override async void OnInitialized()
         {
             InitializeComponent();
-            await NavigationService.NavigateAsync("NavigationPage/AboutPage");
+            await NavigationService.NavigateAsync("NavigationPage/HomePage");
         }
 
         protected override void RegisterTypes(IContainerRegistry containerRegistry)
         {
             containerRegistry.RegisterForNavigation<NavigationPage>();
+            containerRegistry.RegisterForNavigation<HomePage>();
             containerRegistry.RegisterForNavigation<TestPage>();
             containerRegistry.RegisterForNavigation<AboutPage>();
             containerRegistry.RegisterForNavigation<PromotionImagePage>();
@@ -43,6 +54,17 @@ namespace com.tornetec.tornetec
             containerRegistry.RegisterForNavigation<MoneyTransferSummaryPage>();
             containerRegistry.RegisterForNavigation<FrequentContactUpdatePage>();
 
+            containerRegistry.RegisterSingleton<IServiceRepository, ServiceRepository>();
+            containerRegistry.RegisterSingleton<ICatalogsDataService, CatalogsDataService>();
+            containerRegistry.RegisterSingleton<ICustomerDataService, CustomerDataService>();
+            containerRegistry.RegisterSingleton<IAppCustomerContactDataService, AppCustomerContactDataService>();
+            containerRegistry.RegisterSingleton<ICustomerContactInfoApnDataService, CustomerContactInfoApnDataService>();
+            containerRegistry.RegisterSingleton<IApnDataService, ApnDataService>();
+            containerRegistry.RegisterSingleton<ICodeDataService, CodeDataService>();
+            containerRegistry.RegisterSingleton<IMoneyTransferDataServices, MoneyTransferDataServices>();
+            containerRegistry.RegisterSingleton<IMenuDataService, MenuDataService>();
+            containerRegistry.RegisterSingleton<IParametersDataService, ParametersDataService>();
+            containerRegistry.RegisterSingleton<IUnitOfWork, UnitOfWork>();
             containerRegistry.RegisterSingleton<IDialogServices, DialogServices>();
             containerRegistry.RegisterSingleton<IConnectionService, ConnectionService>();
         }

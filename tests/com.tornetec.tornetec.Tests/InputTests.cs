@@ -18,7 +18,7 @@ namespace com.tornetec.tornetec.Tests
         [InlineData("conEmail", "ana@correo.com", null)]
         public void ValidatorShowsTheBrokenRuleInItsLayout(string entryName, string text, string message)
         {
-            using var phone = new TestPhone();
+            using var phone = new TestPhone(withServer: false);
             var entry = new FrequentContactUpdatePage().FindByName<Entry>(entryName);
 
             entry.Text = "x";
@@ -32,7 +32,7 @@ namespace com.tornetec.tornetec.Tests
         [Fact]
         public void MaxLengthValidatorCutsTheText()
         {
-            using var phone = new TestPhone();
+            using var phone = new TestPhone(withServer: false);
             var entry = new FrequentContactUpdatePage().FindByName<Entry>("Phone");
 
             entry.Text = "01234567890123456789";

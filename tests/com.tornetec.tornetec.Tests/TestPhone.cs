@@ -1,7 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using com.tornetec.tornetec.Core.Services.Sqlite;
+using com.tornetec.tornetec.Persistence;
 using DeviceStandIn;
+using Microsoft.AspNetCore.Builder;
+using ServerStandIn;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -9,16 +13,30 @@ using Xunit;
 namespace com.tornetec.tornetec.Tests
 {
     /// <summary>
-    /// The app on the phone stand-in with its own empty data folder, driven by screen text.
+    /// The app on the phone stand-in with its own data folder, driven by screen text, and
+    /// the back-end stand-in on a free loopback port that BaseEndpoint points at.
     /// </summary>
-    public sealed class TestPhone : IDisposable
+    public sealed class TestPhone : IDisposable, IPathService
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "tornetec-tests", Guid.NewGuid().ToString("N"));
+        private readonly WebApplication _server;
 
-        public TestPhone()
+        public TestPhone(bool withServer = true, string folder = null)
         {
-            Phone = Phone.Start(_folder);
+            Folder = folder ?? Path.Combine(Path.GetTempPath(), "tornetec-tests", Guid.NewGuid().ToString("N"));
+            if (withServer)
+            {
+                _server = BackEnd.Create(new[] { "--urls", "http://127.0.0.1:0" });
+                _server.StartAsync().Wait();
+                GlobalSettings.BaseEndpoint = _server.Urls.First() + "/";
+            }
+            else
+            {
+                GlobalSettings.BaseEndpoint = "http://127.0.0.1:9/";
+            }
+            Phone = Phone.Start(Folder);
         }
+
+        public string Folder { get; }
 
         public Phone Phone { get; }
 
@@ -30,6 +48,8 @@ namespace com.tornetec.tornetec.Tests
 
         public string Type(string text, string value) => Do($"type {Number(text)} {value}");
 
+        public string Pick(string text, int index) => Do($"pick {Number(text)} {index}");
+
         /// <summary>
         /// Number on screen of the first element whose line holds the text.
         /// </summary>
@@ -40,9 +60,17 @@ namespace com.tornetec.tornetec.Tests
             return int.Parse(line.Substring(0, line.IndexOf(' ')));
         }
 
+        /// <summary>
+        /// A second way into the app's database, as the app's own unit of work.
+        /// </summary>
+        public UnitOfWork Database() => new UnitOfWork(this);
+
+        public string GetLocalFilePath(string filename) => Path.Combine(Folder, filename);
+
         public void Dispose()
         {
             Phone.Dispose();
+            _server?.StopAsync().Wait();
         }
     }
 }
