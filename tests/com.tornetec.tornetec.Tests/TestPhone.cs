@@ -1,11 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
 using com.tornetec.tornetec.Core.Services.Sqlite;
 using com.tornetec.tornetec.Persistence;
 using DeviceStandIn;
 using Microsoft.AspNetCore.Builder;
+using Newtonsoft.Json.Linq;
 using ServerStandIn;
+using Xamarin.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -59,6 +63,14 @@ namespace com.tornetec.tornetec.Tests
             Assert.True(line != null, $"'{text}' is not on screen:\n{Screen}");
             return int.Parse(line.Substring(0, line.IndexOf(' ')));
         }
+
+        public Page CurrentPage => ((NavigationPage)Application.Current.MainPage).CurrentPage;
+
+        /// <summary>
+        /// What the back end answers on a path, read beside the app.
+        /// </summary>
+        public async Task<JToken> ServerAsync(string path) =>
+            JToken.Parse(await new HttpClient().GetStringAsync(GlobalSettings.BaseEndpoint + path));
 
         /// <summary>
         /// A second way into the app's database, as the app's own unit of work.
