@@ -48,6 +48,7 @@ namespace com.tornetec.tornetec
             containerRegistry.RegisterForNavigation<AboutPage>();
             containerRegistry.RegisterForNavigation<PromotionImagePage>();
             containerRegistry.RegisterForNavigation<HistoryWUPage>();
+            containerRegistry.RegisterForNavigation<HistoryCodesPage>();
             containerRegistry.RegisterForNavigation<PaymentTransferTypePaidPage>();
             containerRegistry.RegisterForNavigation<PaymentTransferContactPage>();
             containerRegistry.RegisterForNavigation<MoneyTransferOriginDataPage>();
