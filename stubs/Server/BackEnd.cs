@@ -1,6 +1,6 @@
-// Stand-in for the app's back end: state in memory, seeded from data.json beside it; every
-// answer is computed from that state and the request. A request missing what it needs
-// gets 400 with a message.
+// Stand-in for the app's back end: state in memory, seeded from data.json beside it (or the
+// file --data names); every answer is computed from that state and the request. A request
+// missing what it needs gets 400 with a message.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,7 +20,7 @@ namespace ServerStandIn
             var builder = WebApplication.CreateBuilder(args);
             builder.WebHost.UseUrls(builder.Configuration["urls"] ?? "http://localhost:5080");
             var app = builder.Build();
-            var data = JsonSerializer.Deserialize<Data>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")), Json);
+            var data = JsonSerializer.Deserialize<Data>(File.ReadAllText(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data.json")), Json);
             foreach (var code in data.Codes)
                 code.Date = DateTime.Today.AddDays(-code.DaysAgo);
             var userName = data.Customer["userName"].ToString();

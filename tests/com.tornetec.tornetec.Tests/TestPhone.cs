@@ -24,12 +24,12 @@ namespace com.tornetec.tornetec.Tests
     {
         private readonly WebApplication _server;
 
-        public TestPhone(bool withServer = true, string folder = null)
+        public TestPhone(bool withServer = true, string folder = null, string data = null)
         {
             Folder = folder ?? Path.Combine(Path.GetTempPath(), "tornetec-tests", Guid.NewGuid().ToString("N"));
             if (withServer)
             {
-                _server = BackEnd.Create(new[] { "--urls", "http://127.0.0.1:0" });
+                _server = BackEnd.Create(new[] { "--urls", "http://127.0.0.1:0", "--data", data ?? Path.Combine(AppContext.BaseDirectory, "data.json") });
                 _server.StartAsync().Wait();
                 GlobalSettings.BaseEndpoint = _server.Urls.First() + "/";
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using com.tornetec.tornetec.Core.Services.General;
 using Prism.Mvvm;
@@ -50,6 +51,17 @@ namespace com.tornetec.tornetec.ViewModels.Base
 
         public virtual void OnNavigatedTo(INavigationParameters parameters)
         {
+        }
+
+        /// <summary>
+        /// Shows one alert naming the fields that are missing; true when none is.
+        /// </summary>
+        protected bool AllFilled(params (string Name, bool IsMissing)[] fields)
+        {
+            var missing = fields.Where(f => f.IsMissing).Select(f => f.Name).ToList();
+            if (missing.Count > 0)
+                DialogServices.ShowAlert("Datos incompletos", $"Complete: {string.Join(", ", missing)}.", "ACEPTAR");
+            return missing.Count == 0;
         }
 
         /// <summary>
