@@ -51,7 +51,9 @@ namespace com.tornetec.tornetec
             containerRegistry.RegisterForNavigation<HistoryCodesPage>();
             containerRegistry.RegisterForNavigation<PaymentTransferTypePaidPage>();
             containerRegistry.RegisterForNavigation<PaymentTransferContactPage>();
+            containerRegistry.RegisterForNavigation<MoneyTransferQuotePage>();
             containerRegistry.RegisterForNavigation<MoneyTransferOriginDataPage>();
+            containerRegistry.RegisterForNavigation<MoneyTransferBeneficiaryPage>();
             containerRegistry.RegisterForNavigation<MoneyTransferSummaryPage>();
             containerRegistry.RegisterForNavigation<FrequentContactUpdatePage>();
 
