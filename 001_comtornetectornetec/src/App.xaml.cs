@@ -55,6 +55,7 @@ namespace com.tornetec.tornetec
             containerRegistry.RegisterForNavigation<MoneyTransferOriginDataPage>();
             containerRegistry.RegisterForNavigation<MoneyTransferBeneficiaryPage>();
             containerRegistry.RegisterForNavigation<MoneyTransferSummaryPage>();
+            containerRegistry.RegisterForNavigation<FrequentContactPage>();
             containerRegistry.RegisterForNavigation<FrequentContactUpdatePage>();
 
             containerRegistry.RegisterSingleton<IServiceRepository, ServiceRepository>();

@@ -146,7 +146,10 @@ namespace DeviceStandIn
                     Tap(Shown(words[1]));
                     break;
                 case "type":
-                    ((InputView)Shown(words[1])).Text = words.Length > 2 ? words[2] : string.Empty;
+                    var input = (InputView)Shown(words[1]);
+                    if (input.IsReadOnly)
+                        throw new InvalidOperationException("That entry is read-only.");
+                    input.Text = words.Length > 2 ? words[2] : string.Empty;
                     break;
                 case "focus":
                     var controller = (IElementController)Shown(words[1]);
@@ -219,7 +222,7 @@ namespace DeviceStandIn
                 case Label label:
                     return $"[label] {label.FormattedText?.ToString() ?? label.Text}";
                 case Entry entry:
-                    return $"[entry {layout?.Hint ?? entry.Placeholder}] {entry.Text}{error}";
+                    return $"[entry {layout?.Hint ?? entry.Placeholder}] {entry.Text}{error}{(entry.IsReadOnly ? " (read-only)" : string.Empty)}";
                 case Editor editor:
                     return $"[editor] {editor.Text}";
                 case ToggleButton check:

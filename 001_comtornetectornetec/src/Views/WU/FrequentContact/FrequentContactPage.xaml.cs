@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace com.tornetec.tornetec.Views.WU.FrequentContact
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class FrequentContactPage : ContentPage
+    {
+        public FrequentContactPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
