@@ -90,8 +90,6 @@ namespace Syncfusion.XForms.DataForm
 
         private ObservableCollection<DataFormItemBase> _items;
 
-        public event EventHandler<AutoGeneratingDataFormItemEventArgs> AutoGeneratingDataFormItem;
-
         public object DataObject
         {
             get => GetValue(DataObjectProperty);
