@@ -1,6 +1,7 @@
 // Stand-in for Prism.Forms (not served): navigation by registered page name.
 // "NavigationPage/X" makes a new NavigationPage root holding X; "X" pushes X on the
-// current one. View models that are INavigationAware are told as pages are shown and left.
+// current one. View models that are INavigationAware are told as pages are shown and left,
+// also when the phone's back key pops a page.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,23 +58,26 @@ namespace Prism.Navigation
             var from = (_application.MainPage as NavigationPage)?.CurrentPage;
             var page = CreatePage(names.Last());
             if (names.Length > 1 && typeof(NavigationPage).IsAssignableFrom(_registry.Pages[names[0]]))
-                _application.MainPage = new NavigationPage(page);
+                _application.MainPage = CreateNavigationPage(page);
             else
                 await Navigation.PushAsync(page);
             Navigated(from, page, parameters);
         }
 
-        public async Task GoBackAsync()
-        {
-            var from = await Navigation.PopAsync();
-            Navigated(from, Navigation.CurrentPage, new NavigationParameters());
-        }
+        public Task GoBackAsync() => Navigation.PopAsync();
 
-        public async Task GoBackToRootAsync()
+        public Task GoBackToRootAsync() => Navigation.PopToRootAsync();
+
+        /// <summary>
+        /// Going back, by the app or the phone's back key, tells the page left and the page shown.
+        /// </summary>
+        private static NavigationPage CreateNavigationPage(Page root)
         {
-            var from = Navigation.CurrentPage;
-            await Navigation.PopToRootAsync();
-            Navigated(from, Navigation.CurrentPage, new NavigationParameters());
+            var navigation = new NavigationPage(root);
+            navigation.Popped += (sender, e) => Navigated(e.Page, navigation.CurrentPage, new NavigationParameters());
+            navigation.PoppedToRoot += (sender, e) =>
+                Navigated(((PoppedToRootEventArgs)e).PoppedPages.Last(), navigation.CurrentPage, new NavigationParameters());
+            return navigation;
         }
 
         private Page CreatePage(string name)
@@ -85,8 +89,7 @@ namespace Prism.Navigation
 
         private static void Navigated(Page from, Page to, INavigationParameters parameters)
         {
-            if (from != to)
-                (from?.BindingContext as INavigationAware)?.OnNavigatedFrom(parameters);
+            (from?.BindingContext as INavigationAware)?.OnNavigatedFrom(parameters);
             (to.BindingContext as INavigationAware)?.OnNavigatedTo(parameters);
         }
     }
