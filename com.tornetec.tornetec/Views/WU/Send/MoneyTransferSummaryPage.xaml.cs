@@ -1,5 +1,7 @@
 using Syncfusion.XForms.Buttons;
 using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration;
+using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
 
 namespace com.tornetec.tornetec.Views.WU.Send
@@ -15,7 +17,7 @@ namespace com.tornetec.tornetec.Views.WU.Send
         {
             // Runs before InitializeComponent so the layout's named font sizes ignore
             // accessibility scaling; the setting applies app-wide, not just here.
-            Xamarin.Forms.PlatformConfiguration.iOSSpecific.Application.SetEnableAccessibilityScalingForNamedFontSizes(Xamarin.Forms.Application.Current.On<Xamarin.Forms.PlatformConfiguration.iOS>(), false);
+            Xamarin.Forms.Application.Current.On<iOS>().SetEnableAccessibilityScalingForNamedFontSizes(false);
             InitializeComponent();
         }
     }
