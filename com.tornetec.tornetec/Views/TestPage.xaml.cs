@@ -35,12 +35,12 @@ namespace com.tornetec.tornetec.Views
 
 
 			Syncfusion.XForms.TextInputLayout.LabelStyle labelStyle = new Syncfusion.XForms.TextInputLayout.LabelStyle();
-			Syncfusion.XForms.DataForm.LabelStyle l = new Syncfusion.XForms.DataForm.LabelStyle();
+			Syncfusion.XForms.DataForm.LabelStyle dataFormLabelStyle = new Syncfusion.XForms.DataForm.LabelStyle();
 
 			// Each platform resolves custom fonts differently: iOS by PostScript name, Android by
 			// asset file plus family, UWP by asset path plus family.
-			l.FontFamily = Device.RuntimePlatform == Device.iOS ? "SFProDisplay-Regular" : Device.RuntimePlatform == Device.Android ? "SFProDisplay-Regular.ttf#SFProDisplay-Regular" : "Assets/Fonts/SFProDisplay-Regular.ttf#SFProDisplay-Regular";
-			l.FontSize = 16;
+			dataFormLabelStyle.FontFamily = Device.RuntimePlatform == Device.iOS ? "SFProDisplay-Regular" : Device.RuntimePlatform == Device.Android ? "SFProDisplay-Regular.ttf#SFProDisplay-Regular" : "Assets/Fonts/SFProDisplay-Regular.ttf#SFProDisplay-Regular";
+			dataFormLabelStyle.FontSize = 16;
 			labelStyle.FontFamily = Device.RuntimePlatform == Device.iOS ? "SFProDisplay-Regular" : Device.RuntimePlatform == Device.Android ? "SFProDisplay-Regular.ttf#SFProDisplay-Regular" : "Assets/Fonts/SFProDisplay-Regular.ttf#SFProDisplay-Regular";
 			labelStyle.FontSize = 16;
 
@@ -51,8 +51,8 @@ namespace com.tornetec.tornetec.Views
 				Editor = "Text",
 				FocusedColor = hexFocusColor,
 				ErrorMessageColor = hexErrorColor,
-				HintLabelStyle = l,
-				HelperLabelStyle = l,
+				HintLabelStyle = dataFormLabelStyle,
+				HelperLabelStyle = dataFormLabelStyle,
 				TextInputLayoutSettings = settings,
 				BindingContext = "Title"
 			});
